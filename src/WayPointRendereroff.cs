@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class WayPointRendereroff : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        renderer.enabled = false;
+	}
+}
