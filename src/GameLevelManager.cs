@@ -107,7 +107,7 @@ public class GameLevelManager : MonoBehaviour {
 		if (StaticVariables.sv_levelComplete == false) {
 		mi_timer -= Time.deltaTime;
 		if (mi_timer <= 0) {	
-			if (GamePlayManager.Instance.mGameState == eGAME_STATE.Playing) {
+			if (GamePlayManager.Instance.mGameState == eGAME_STATE.Play) {
 				GamePlayManager.Instance.mGameState = eGAME_STATE.GameOver;
 				
 				levelFail();

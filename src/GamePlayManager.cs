@@ -73,7 +73,7 @@ public class GamePlayManager : MonoBehaviour {
 	}
 	
 	private void Update() {
-		if (mGameState == eGAME_STATE.Playing) {		
+		if (mGameState == eGAME_STATE.Play) {		
 			UpdateCharacterPropertiesDisplay();
 		}
 	}
