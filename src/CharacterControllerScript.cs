@@ -1148,8 +1148,8 @@ public class CharacterControllerScript : Animals
 		if(b_attackMode)
 		{
 			f_idleTime = 3f;
-	        f_idleTime -= Time.deltaTime;
 		}
+		f_idleTime -= Time.deltaTime;
 		
 		if(f_idleTime <= 0 && !b_resting)
 		{

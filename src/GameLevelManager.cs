@@ -175,15 +175,14 @@ public class GameLevelManager : MonoBehaviour {
 		mgo_playArea.SetActive(false);		
 		s_levelWinUI.MoveInGUI ();
 		// Stars come from the fraction of time left: with a 120 second limit, 30 or less gives
-		// none, up to 40 gives one, up to 180 gives two; three needs more than one and a half
-		// times the limit.
+		// none, up to 40 gives one, up to 60 gives two; three needs more than half the limit.
 		if (mi_timer <= mf_timeLimit / 4) {
 			s_noStarUI.MoveInGUI ();
 			print ("No Star");
 		} else if (mi_timer > mf_timeLimit / 4 && mi_timer <= mf_timeLimit / 3) {
 			s_oneStarUI.MoveInGUI ();
 			print ("one star");
-		} else if (mi_timer <= mf_timeLimit * 3/2) {
+		} else if (mi_timer <= mf_timeLimit / 2) {
 			s_twoStarUI.MoveInGUI ();
 			print ("two Star");
 		} else {

@@ -78,6 +78,20 @@ public class GamePlayManager : MonoBehaviour {
 		}
 	}
 	void UpdateCharacterPropertiesDisplay() {
+		// Each stat shows as a whole number; a text left unassigned is skipped.
+		CharacterControllerScript _player = CharacterControllerScript.Instance;
+		if (mg_HealthText) {
+			mg_HealthText.guiText.text = ((int)_player.mf_HealthAvaliable).ToString();
+		}
+		if (mg_HungryText) {
+			mg_HungryText.guiText.text = ((int)_player.mf_HungryAvaliable).ToString();
+		}
+		if (mg_ThirstyText) {
+			mg_ThirstyText.guiText.text = ((int)_player.mf_ThirstyAvaliable).ToString();
+		}
+		if (mg_EnergyText) {
+			mg_EnergyText.guiText.text = ((int)_player.mf_EnergyAvaliable).ToString();
+		}
 	}
 
 

@@ -93,6 +93,13 @@ public class HumanBeingAI : MonoBehaviour {
 		mb_attacked = true;
 	}
 
+	void OnTriggerEnter(Collider _hitMe) {
+		// The dog's paw frightens the person, as it hurts an enemy animal.
+		if (_hitMe.gameObject.tag == "PlayerPaw") {
+			Attacked();
+		}
+	}
+
 	void RunAway() {
 		_distFromPlayer = (mg_player.transform.position - this.transform.position).magnitude;
 		mb_walk = false;

@@ -102,6 +102,15 @@ public class LevelSelection : MonoBehaviour
 
 	void Start()
 	{
+		// First run default: level 1 of each theme is open.
+		if(!PlayerPrefs.HasKey(GameDataSave.pref_sCityUnlocked))
+		{
+			PlayerPrefs.SetInt(GameDataSave.pref_sCityUnlocked,1);
+		}
+		if(!PlayerPrefs.HasKey(GameDataSave.pref_sVillageUnlocked))
+		{
+			PlayerPrefs.SetInt(GameDataSave.pref_sVillageUnlocked,1);
+		}
 		// Unlock state must be read before any dog can be tapped, because Update tests the flags
 		// on every click.
 		DogUnlockedCheck();
@@ -1175,8 +1184,7 @@ public class LevelSelection : MonoBehaviour
 
 	/// <summary>
 	/// Opens the dog choice only when _levelNumber is at most the saved unlock count for the
-	/// current theme. With no saved value, the count reads as 0 and even level 1 stays closed. Any
-	/// other theme does nothing.
+	/// current theme, which Start sets to 1 on the first run. Any other theme does nothing.
 	/// </summary>
 	public void LevelLockCheck(int _levelNumber)
 	{
@@ -1221,7 +1229,7 @@ public class LevelSelection : MonoBehaviour
 		
 		if(StaticVariables.sv_selectedTheme == "City")
 		{
-			if(2 >= PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked))
+			if(2 == PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked))
 			{
 				mgui_lock2.gameObject.SetActive(false);
 				
@@ -1307,7 +1315,7 @@ public class LevelSelection : MonoBehaviour
 		}
 		else if(StaticVariables.sv_selectedTheme == "Village")
 		{
-			if(2 >= PlayerPrefs.GetInt(GameDataSave.pref_sVillageUnlocked))
+			if(2 == PlayerPrefs.GetInt(GameDataSave.pref_sVillageUnlocked))
 			{
 				mgui_lock2.gameObject.SetActive(false);
 				
