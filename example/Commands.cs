@@ -58,6 +58,10 @@ public static class Commands
 				CharacterMovement.horizontal = Number(words[1]);
 				CharacterMovement.jump = words.Length > 2 && words[2] == "jump";
 				break;
+			case "load":
+				Application.LoadLevel(words[1]);
+				Engine.Frame();
+				break;
 			case "show":
 				Show(Named(words[1]), words.Length > 2 ? words[2] : null);
 				break;
@@ -201,6 +205,13 @@ public static class Commands
 		foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
 			Console.WriteLine("  " + field.Name + " = " + field.GetValue(component));
+		}
+		foreach (PropertyInfo property in component.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (property.DeclaringType.IsSubclassOf(typeof(Component)) && property.GetIndexParameters().Length == 0)
+			{
+				Console.WriteLine("  " + property.Name + " = " + property.GetValue(component));
+			}
 		}
 	}
 }

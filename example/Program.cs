@@ -1,5 +1,7 @@
 // The start: loads a scene (the menu by default) and plays it from commands typed one a line.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 public static class Program
@@ -18,6 +20,9 @@ public static class Program
 				scene = args[i];
 			}
 		}
+		TextWriter console = Console.Out;
+		CollapsingLog log = new CollapsingLog(console);
+		Console.SetOut(log);
 		Scenes.Register();
 		Engine.Load(scene);
 		string line;
@@ -27,16 +32,65 @@ public static class Program
 			{
 				continue;
 			}
-			Console.WriteLine("> " + line.Trim());
+			log.EndCommand();
+			console.WriteLine("> " + line.Trim());
 			try
 			{
 				Commands.Run(line);
 			}
 			catch (Exception e)
 			{
-				Console.WriteLine("? " + e.Message);
+				console.WriteLine("? " + e.Message);
 			}
 		}
+		log.EndCommand();
 		return 0;
+	}
+}
+
+/// <summary>
+/// The log as the engine's console shows it collapsed: within one command a line is printed the
+/// first time, and how often it came again is told when the command ends.
+/// </summary>
+public sealed class CollapsingLog : TextWriter
+{
+	readonly TextWriter m_Out;
+	readonly Dictionary<string, int> m_Repeats = new Dictionary<string, int>();
+	readonly List<string> m_Order = new List<string>();
+
+	public CollapsingLog(TextWriter output)
+	{
+		m_Out = output;
+	}
+
+	public override System.Text.Encoding Encoding
+	{
+		get { return m_Out.Encoding; }
+	}
+
+	public override void WriteLine(string value)
+	{
+		int seen;
+		if (m_Repeats.TryGetValue(value, out seen))
+		{
+			m_Repeats[value] = seen + 1;
+			return;
+		}
+		m_Repeats[value] = 0;
+		m_Order.Add(value);
+		m_Out.WriteLine(value);
+	}
+
+	public void EndCommand()
+	{
+		foreach (string value in m_Order)
+		{
+			if (m_Repeats[value] > 0)
+			{
+				m_Out.WriteLine("  (" + m_Repeats[value] + " more times) " + value);
+			}
+		}
+		m_Repeats.Clear();
+		m_Order.Clear();
 	}
 }

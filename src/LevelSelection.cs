@@ -1210,7 +1210,8 @@ public class LevelSelection : MonoBehaviour
 	}
 	/// <summary>
 	/// Turns on all nine lock icons first, so icons hidden for the other theme do not carry over.
-	/// Level 1 has no icon. If the theme is neither City nor Village, every icon stays shown.
+	/// Level 1 has no icon. If the theme is neither City nor Village, or only level 1 is open, every
+	/// icon stays shown.
 	/// </summary>
 	public void levelLockDisplay()
 	{
@@ -1227,9 +1228,9 @@ public class LevelSelection : MonoBehaviour
 		mgui_lock10.gameObject.SetActive(true);
 		
 		
-		if(StaticVariables.sv_selectedTheme == "City")
+		if(StaticVariables.sv_selectedTheme == "City" && PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked) > 1)
 		{
-			if(2 == PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked))
+			if(2 >= PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked))
 			{
 				mgui_lock2.gameObject.SetActive(false);
 				
@@ -1313,9 +1314,9 @@ public class LevelSelection : MonoBehaviour
 				
 			}
 		}
-		else if(StaticVariables.sv_selectedTheme == "Village")
+		else if(StaticVariables.sv_selectedTheme == "Village" && PlayerPrefs.GetInt(GameDataSave.pref_sVillageUnlocked) > 1)
 		{
-			if(2 == PlayerPrefs.GetInt(GameDataSave.pref_sVillageUnlocked))
+			if(2 >= PlayerPrefs.GetInt(GameDataSave.pref_sVillageUnlocked))
 			{
 				mgui_lock2.gameObject.SetActive(false);
 				

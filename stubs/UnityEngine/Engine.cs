@@ -77,6 +77,11 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// One frame: the Starts that are due, the invokes that are due (so one made in Start with
+		/// no delay runs before the first Update), the Updates, the coroutines, physics and
+		/// triggers, the destroys, then a scene load that was asked for.
+		/// </summary>
 		public static void Frame()
 		{
 			Time.Advance(FrameStep);
@@ -89,6 +94,7 @@ namespace UnityEngine
 					Message(c, "Start");
 				}
 			}
+			RunInvokes();
 			foreach (Component c in s_Components.ToArray())
 			{
 				if (c.m_Live && c.m_Started && !c.m_Destroyed)
@@ -96,7 +102,6 @@ namespace UnityEngine
 					Message(c, "Update");
 				}
 			}
-			RunInvokes();
 			RunCoroutines();
 			Physics.Step();
 			foreach (Object o in s_DestroyQueue.ToArray())
@@ -264,51 +269,70 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// Every script of the object and its children gets OnDisable and OnDestroy while all of
+		/// them still stand; then they are gone.
+		/// </summary>
 		static void DestroyNow(Object obj)
 		{
 			if (obj.m_Destroyed)
 			{
 				return;
 			}
+			List<Component> components = new List<Component>();
 			GameObject go = obj as GameObject;
-			if (go == null)
+			if ((object)go == null)
 			{
-				Component component = (Component)obj;
-				DestroyComponent(component);
-				component.gameObject.m_Components.Remove(component);
-				return;
+				components.Add((Component)obj);
 			}
-			foreach (Transform child in go.transform.m_Children.ToArray())
+			else
 			{
-				DestroyNow(child.gameObject);
+				Collect(go, components);
 			}
-			foreach (Component c in go.m_Components.ToArray())
+			foreach (Component c in components)
 			{
-				DestroyComponent(c);
+				if (c.m_Live)
+				{
+					c.m_Live = false;
+					Message(c, "OnDisable");
+				}
 			}
-			go.m_Destroyed = true;
-			if (go.transform.m_Parent != null)
+			foreach (Component c in components)
+			{
+				if (c.m_Awoken)
+				{
+					Message(c, "OnDestroy");
+				}
+			}
+			foreach (Component c in components)
+			{
+				c.m_Destroyed = true;
+				StopCoroutines(s => s.m_Owner == c);
+				s_Invokes.RemoveAll(i => i.m_Owner == c);
+				s_Components.Remove(c);
+				if ((object)go != null && c is Transform)
+				{
+					c.gameObject.m_Destroyed = true;
+					s_Objects.Remove(c.gameObject);
+				}
+			}
+			if ((object)go == null)
+			{
+				((Component)obj).gameObject.m_Components.Remove((Component)obj);
+			}
+			else if (go.transform.m_Parent != null)
 			{
 				go.transform.m_Parent.m_Children.Remove(go.transform);
 			}
-			s_Objects.Remove(go);
 		}
 
-		static void DestroyComponent(Component c)
+		static void Collect(GameObject go, List<Component> components)
 		{
-			if (c.m_Live)
+			components.AddRange(go.m_Components);
+			foreach (Transform child in go.transform.m_Children)
 			{
-				c.m_Live = false;
-				Message(c, "OnDisable");
+				Collect(child.gameObject, components);
 			}
-			if (c.m_Awoken)
-			{
-				Message(c, "OnDestroy");
-			}
-			c.m_Destroyed = true;
-			StopCoroutines(s => s.m_Owner == c);
-			s_Invokes.RemoveAll(i => i.m_Owner == c);
-			s_Components.Remove(c);
 		}
 
 		/// <summary>

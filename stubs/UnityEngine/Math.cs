@@ -180,7 +180,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					axis = Cross(from, Vector3.up);
+					// Opposite ways: turn about the up direction, so flat vectors stay flat.
+					axis = Vector3.up - from * Dot(from, Vector3.up);
 					if (axis.sqrMagnitude < 1e-12f)
 					{
 						axis = Cross(from, Vector3.right);

@@ -132,6 +132,7 @@ namespace UnityEngine
 			m_Transform = new Transform();
 			m_Transform.m_GameObject = this;
 			m_Components.Add(m_Transform);
+			Engine.s_Components.Add(m_Transform);
 			Engine.s_Objects.Add(this);
 		}
 

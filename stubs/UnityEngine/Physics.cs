@@ -96,8 +96,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Moves by the motion; a solid box that it would sink into from above holds it on top,
-		/// which counts as collided below and is reported by OnControllerColliderHit.
+		/// Moves by the motion; a solid box that it would sink into or pass through from above holds
+		/// it on top, which counts as collided below and is reported by OnControllerColliderHit.
 		/// </summary>
 		public CollisionFlags Move(Vector3 motion)
 		{
@@ -116,7 +116,7 @@ namespace UnityEngine
 				}
 				GetBox(out min, out max);
 				bool across = min.x < otherMax.x && max.x > otherMin.x && min.z < otherMax.z && max.z > otherMin.z;
-				if (across && motion.y <= 0 && min.y < otherMax.y + 0.01f && max.y > otherMin.y && bottomBefore >= otherMax.y - stepOffset)
+				if (across && motion.y <= 0 && min.y < otherMax.y + 0.01f && bottomBefore >= otherMax.y - stepOffset)
 				{
 					transform.position += new Vector3(0, otherMax.y - min.y, 0);
 					m_Flags |= CollisionFlags.CollidedBelow;
