@@ -9,6 +9,7 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		string scene = "MainMenu";
+		Scenes.Register();
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--prefs" && i + 1 < args.Length)
@@ -20,10 +21,14 @@ public static class Program
 				scene = args[i];
 			}
 		}
+		if (Application.GetStreamProgressForLevel(scene) == 0)
+		{
+			Console.Error.WriteLine("no scene named " + scene);
+			return 1;
+		}
 		TextWriter console = Console.Out;
 		CollapsingLog log = new CollapsingLog(console);
 		Console.SetOut(log);
-		Scenes.Register();
 		Engine.Load(scene);
 		string line;
 		while ((line = Console.ReadLine()) != null)
