@@ -115,12 +115,6 @@ namespace UnityEngine
 		{
 			m_Offsets[propertyName] = offset;
 		}
-
-		public Vector2 GetTextureOffset(string propertyName)
-		{
-			Vector2 offset;
-			return m_Offsets.TryGetValue(propertyName, out offset) ? offset : Vector2.zero;
-		}
 	}
 
 	public class Renderer : Behaviour
@@ -204,11 +198,6 @@ namespace UnityEngine
 		{
 			m_LastPlayed = animation;
 			return true;
-		}
-
-		public bool IsPlaying(string name)
-		{
-			return m_LastPlayed == name;
 		}
 	}
 

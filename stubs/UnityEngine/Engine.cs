@@ -656,13 +656,11 @@ namespace UnityEngine
 		static float s_DeltaTime;
 		static float s_TimeScale = 1f;
 		static float s_UnscaledDeltaTime;
-		static float s_Realtime;
 		static int s_FrameCount;
 
 		public static float time { get { return s_Time; } }
 		public static float deltaTime { get { return s_DeltaTime; } }
 		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-		public static float realtimeSinceStartup { get { return s_Realtime; } }
 		public static int frameCount { get { return s_FrameCount; } }
 
 		public static float timeScale
@@ -675,7 +673,6 @@ namespace UnityEngine
 		{
 			s_FrameCount++;
 			s_UnscaledDeltaTime = step;
-			s_Realtime += step;
 			s_DeltaTime = step * s_TimeScale;
 			s_Time += s_DeltaTime;
 		}
@@ -686,7 +683,6 @@ namespace UnityEngine
 			s_DeltaTime = 0;
 			s_TimeScale = 1f;
 			s_UnscaledDeltaTime = 0;
-			s_Realtime = 0;
 		}
 	}
 
@@ -733,11 +729,6 @@ namespace UnityEngine
 		public static void Log(object message)
 		{
 			Console.WriteLine(message == null ? "Null" : message.ToString());
-		}
-
-		public static void LogWarning(object message)
-		{
-			Log(message);
 		}
 
 		public static void LogError(object message)

@@ -633,10 +633,5 @@ namespace UnityEngine
 		{
 			return Quaternion.Inverse(rotation) * (point - position);
 		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(rotation) * direction;
-		}
 	}
 }

@@ -85,11 +85,6 @@ namespace UnityEngine
 			get { return (m_Flags & CollisionFlags.CollidedBelow) != 0; }
 		}
 
-		public CollisionFlags collisionFlags
-		{
-			get { return m_Flags; }
-		}
-
 		internal override bool GetBox(out Vector3 min, out Vector3 max)
 		{
 			return Box(transform.position + center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2), out min, out max);
