@@ -83,7 +83,7 @@ public static class Commands
 	/// <summary>
 	/// An object of that name, an active one first.
 	/// </summary>
-	static GameObject Named(string name)
+	public static GameObject Named(string name)
 	{
 		GameObject found = GameObject.Find(name);
 		if (found == null)

@@ -65,14 +65,7 @@ static class Play
 
 	public static GameObject Find(string name)
 	{
-		foreach (Transform t in Resources.FindObjectsOfTypeAll<Transform>())
-		{
-			if (t.name == name)
-			{
-				return t.gameObject;
-			}
-		}
-		throw new ArgumentException("no object named " + name);
+		return Commands.Named(name);
 	}
 
 	public static T Get<T>(string name) where T : Component

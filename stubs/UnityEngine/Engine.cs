@@ -17,7 +17,7 @@ namespace UnityEngine
 		internal static readonly List<Invocation> s_Invokes = new List<Invocation>();
 		static readonly List<Object> s_DestroyQueue = new List<Object>();
 		static readonly Dictionary<string, Action> s_Builders = new Dictionary<string, Action>();
-		static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
 		internal static bool s_MakingPrefab;
 		static bool s_Loading;
 		internal static string s_LoadedLevel = "";
@@ -481,7 +481,7 @@ namespace UnityEngine
 
 		static MethodInfo FindMethod(Type type, string methodName, int parameters)
 		{
-			string key = type.FullName + ":" + methodName + ":" + parameters;
+			(Type, string, int) key = (type, methodName, parameters);
 			MethodInfo found;
 			if (s_Methods.TryGetValue(key, out found))
 			{

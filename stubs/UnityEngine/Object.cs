@@ -80,16 +80,7 @@ namespace UnityEngine
 
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			List<T> found = new List<T>();
-			foreach (Component c in Engine.s_Components.ToArray())
-			{
-				T t = c as T;
-				if (t != null && !c.m_Destroyed && c.gameObject.activeInHierarchy)
-				{
-					found.Add(t);
-				}
-			}
-			return found.ToArray();
+			return System.Array.FindAll(Resources.FindObjectsOfTypeAll<T>(), t => (t as Component).gameObject.activeInHierarchy);
 		}
 	}
 
