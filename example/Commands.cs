@@ -43,17 +43,6 @@ public static class Commands
 					Named(words[1]).SendMessage(words[2]);
 				}
 				break;
-			case "theme":
-				StaticVariables.sv_selectedTheme = words[1];
-				Selection().LevelSelectionMenu();
-				break;
-			case "level":
-				StaticVariables.sv_selectedlvl = "Level" + words[1];
-				Selection().LevelLockCheck(int.Parse(words[1]));
-				break;
-			case "dog":
-				Dog(words[1] == "next");
-				break;
 			case "runner":
 				CharacterMovement.horizontal = Number(words[1]);
 				CharacterMovement.jump = words.Length > 2 && words[2] == "jump";
@@ -98,15 +87,6 @@ public static class Commands
 			throw new ArgumentException("no object named " + name);
 		}
 		return found;
-	}
-
-	static LevelSelection Selection()
-	{
-		if (LevelSelection.ms_selectScript == null)
-		{
-			throw new ArgumentException("no level selection in this scene");
-		}
-		return LevelSelection.ms_selectScript;
 	}
 
 	/// <summary>
@@ -156,29 +136,6 @@ public static class Commands
 		}
 		Engine.LiftTouch(0);
 		Engine.Frame();
-	}
-
-	/// <summary>
-	/// The dog arrows: a hidden arrow, or one pressed while the dogs still walk, does nothing.
-	/// </summary>
-	static void Dog(bool next)
-	{
-		LevelSelection selection = Selection();
-		GUITexture arrow = next ? selection.mgui_dogNext : selection.mgui_dogPrev;
-		if (selection.mb_btnPressed || !arrow.enabled)
-		{
-			return;
-		}
-		selection.mi_dogNumber += next ? 1 : -1;
-		if (next)
-		{
-			selection.DogModelNext();
-		}
-		else
-		{
-			selection.DogModelPrev();
-		}
-		selection.DogToDisplay();
 	}
 
 	static void Show(GameObject go, string componentName)

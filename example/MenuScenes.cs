@@ -185,8 +185,8 @@ public static partial class Scenes
 
 		UIparent themes = Build.Panel("ThemeUI");
 		Build.Slide(Build.Text("ThemeTitle", 0.5f, 0.9f, "Choose a theme", themes.transform), new Vector3(0, 1, 0));
-		MenuButton("CityBtn", 0.3f, 0.5f, themes.transform, new Vector3(0, 1, 0));
-		MenuButton("VillageBtn", 0.7f, 0.5f, themes.transform, new Vector3(0, 1, 0));
+		MenuButton("CityBtn", 0.3f, 0.5f, themes.transform, new Vector3(0, 1, 0)).gameObject.AddComponent<SelectionButton>().ms_theme = "City";
+		MenuButton("VillageBtn", 0.7f, 0.5f, themes.transform, new Vector3(0, 1, 0)).gameObject.AddComponent<SelectionButton>().ms_theme = "Village";
 
 		UIparent levels = Build.Panel("LevelSelectionUI");
 		Build.Slide(Build.Text("LevelsTitle", 0.5f, 0.95f, "Choose a level", levels.transform), new Vector3(0, 1, 0));
@@ -200,6 +200,7 @@ public static partial class Scenes
 		{
 			GUITexture button = MenuButton("Level" + n + "Btn", 0.5f, 0.8f - 0.15f * (n - 1), scroll.transform, new Vector3(-1, 0, 0));
 			levelButtons[n - 1] = button.GetComponent<MoveUIBase>();
+			button.gameObject.AddComponent<SelectionButton>().mi_level = n;
 			if (n > 1)
 			{
 				locks[n] = Build.Gui("Lock" + n, 0.1f, 0, 48, 48, button.transform);
@@ -217,6 +218,8 @@ public static partial class Scenes
 		UIparent dogChoice = Build.Panel("DogSelectionUI");
 		GUITexture prev = MenuButton("DogPrevBtn", 0.08f, 0.6f, dogChoice.transform, new Vector3(-1, 0, 0));
 		GUITexture next = MenuButton("DogNextBtn", 0.92f, 0.6f, dogChoice.transform, new Vector3(1, 0, 0));
+		prev.gameObject.AddComponent<SelectionButton>().mi_dogStep = -1;
+		next.gameObject.AddComponent<SelectionButton>().mi_dogStep = 1;
 		MenuButton("DogsBackBtn", 0.08f, 0.9f, dogChoice.transform, new Vector3(-1, 0, 0));
 		Build.Slide(Build.Text("PickDogText", 0.5f, 0.1f, "Tap a dog to play", dogChoice.transform), new Vector3(0, -1, 0));
 

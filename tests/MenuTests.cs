@@ -121,24 +121,28 @@ public class MenuTests
 	public void ChallengesChooseThemeLevelAndDogThenLoadTheLevel()
 	{
 		Play.Load("SelectionScene", "Challenges");
-		Play.Type("wait 1\ntheme City\nwait 2");
+		Play.Type("wait 1\nclick 640 700");
+		Assert.Null(StaticVariables.sv_selectedTheme);
+		Play.Type("tap CityBtn\nwait 2");
 		Assert.True(Play.Find("Level1Btn").activeInHierarchy);
 		Assert.True(Play.Find("Lock2").activeSelf);
 		Play.Type("swipe 30\nwait 1");
 		Assert.True(Play.Find("LevelScroll").transform.position.y > 0.3f);
-		Play.Type("level 2\nwait 3");
+		Play.Type("tap Level2Btn\nwait 3");
 		Assert.False(Play.Find("Dog1").GetComponent<Animation>().lastPlayed == "anim_Idle");
-		Play.Type("level 1\nwait 4");
-		Assert.Equal("anim_Idle", Play.Get<Animation>("Dog1").lastPlayed);
-		Play.Type("dog next\nwait 2");
-		Assert.Equal(2, Play.Get<LevelSelection>("MainCamera").mi_dogNumber);
+		Play.Type("tap Level1Btn\nwait 4\ntap DogPrevBtn\nwait 0.1");
+		LevelSelection selection = Play.Get<LevelSelection>("MainCamera");
+		Assert.Equal(1, selection.mi_dogNumber);
+		Play.Type("tap DogNextBtn\nwait 0.3\ntap DogNextBtn\nwait 2");
+		Assert.Equal(2, selection.mi_dogNumber);
+		Assert.Equal("anim_Idle", Play.Get<Animation>("Dog2").lastPlayed);
 		Play.Type("tap Dog2");
 		Assert.Equal("SelectionScene", Application.loadedLevelName);
-		Play.Type("dog prev\nwait 2\nsend MainCamera GoBackToLevelSelection\nwait 2.5");
+		Play.Type("tap DogPrevBtn\nwait 2\nsend MainCamera GoBackToLevelSelection\nwait 2.5");
 		Assert.True(Play.Find("LevelScroll").activeSelf);
-		Play.Type("level 1\nwait 4\ntap Dog1");
+		Play.Type("tap VillageBtn\nwait 2\ntap Level1Btn\nwait 4\ntap Dog1");
 		Assert.Equal("Dog1", StaticVariables.sv_selectedDog);
-		Assert.Equal("City_Level1", StaticVariables.sv_LoadScene);
+		Assert.Equal("Village_Level1", StaticVariables.sv_LoadScene);
 		Assert.Equal("LoadScene", Application.loadedLevelName);
 	}
 
@@ -171,17 +175,17 @@ public class MenuTests
 		Play.Reset("Challenges");
 		PlayerPrefs.SetInt(GameDataSave.pref_sVillageUnlocked, unlocked);
 		Engine.Load("SelectionScene");
-		Play.Type("wait 0.1\ntheme Village");
+		Play.Type("wait 0.1\ntap VillageBtn");
 		for (int level = 2; level <= 10; level++)
 		{
 			Assert.Equal(level > unlocked, Play.Find("Lock" + level).activeSelf);
 		}
 		if (unlocked < 10)
 		{
-			Play.Type("level " + (unlocked + 1) + "\nwait 3");
+			Play.Type("tap Level" + (unlocked + 1) + "Btn\nwait 3");
 			Assert.DoesNotContain("vill selected and if succ", Play.Log());
 		}
-		Play.Type("level " + unlocked + "\nwait 3");
+		Play.Type("tap Level" + unlocked + "Btn\nwait 3");
 		Assert.Contains("vill selected and if succ", Play.Log());
 	}
 }
