@@ -192,7 +192,11 @@ public static partial class Scenes
 		Build.Box("Food", "Food", new Vector3(6, 0.5f, 0), new Vector3(2, 1, 2), true);
 		Spots("PissLocArea", "PissSpot", "PissingTrig", PissPlaces);
 		Spots("ShitLocArea", "ShitSpot", "ShittingTrig", ShitPlaces);
-		Build.Box("Fence", "Wall", new Vector3(0, 1, 40), new Vector3(80, 2, 1), false);
+		// The fences stand inside the ground's edges, too high to jump.
+		Build.Box("FenceNorth", "Wall", new Vector3(0, 1.5f, 40), new Vector3(81, 3, 1), false);
+		Build.Box("FenceSouth", "Wall", new Vector3(0, 1.5f, -40), new Vector3(81, 3, 1), false);
+		Build.Box("FenceEast", "Wall", new Vector3(40, 1.5f, 0), new Vector3(1, 3, 81), false);
+		Build.Box("FenceWest", "Wall", new Vector3(-40, 1.5f, 0), new Vector3(1, 3, 81), false);
 		Build.Box("DustBin", "DustBin", new Vector3(3, 0.5f, 3), new Vector3(0.8f, 1, 0.8f), false).AddComponent<Rigidbody>();
 
 		Build.Object("Sun", new Vector3(0, 30, 0), null, "Light").AddComponent<Light>().intensity = 0.5f;
@@ -289,7 +293,9 @@ public static partial class Scenes
 	{
 		GameObject dog = Build.Object("Dog", Vector3.zero, null, "Player");
 		CharacterControllerScript script = dog.AddComponent<CharacterControllerScript>();
-		dog.GetComponent<CharacterController>().center = new Vector3(0, 1, 0);
+		CharacterController controller = dog.GetComponent<CharacterController>();
+		controller.center = new Vector3(0, 1, 0);
+		controller.radius = 0.7f;
 		// It walks at first (Run switches running on) and gets up to speed in about a second.
 		script.mb_IsRuningEnable = false;
 		script.mf_SpeedSmoothing = 3;
@@ -327,10 +333,14 @@ public static partial class Scenes
 		Transform body = dog.transform;
 		Build.Object("Piss", new Vector3(0, 0.5f, -0.6f), body).AddComponent<ParticleEmitter>();
 		Build.Box("MessSensor", null, new Vector3(0, 0.5f, 0), Vector3.one, true, body).AddComponent<ShitPissDetection>();
-		Build.Box("Paw", "PlayerPaw", new Vector3(0, 0.4f, 1.2f), new Vector3(0.8f, 0.8f, 0.8f), true, body);
-		// The enemies' rays, 1 above their feet, meet this box first; their paws reach the hurt box.
-		Build.Box("Body", "PlayerBody", new Vector3(0, 1, 0), new Vector3(2.4f, 2, 2.4f), true, body);
-		Build.Box("HurtBox", null, new Vector3(0, 1, 0), new Vector3(2.2f, 1.6f, 2.2f), true, body).AddComponent<DetectingAttack>();
+		// The paw rests inside the controller's box and swings 2.2 ahead, once an attack.
+		Build.Box("Paw", "PlayerPaw", new Vector3(0, 0.4f, 0), new Vector3(0.8f, 0.8f, 0.8f), true, body).AddComponent<PawSwing>().reach = new Vector3(0, 0.4f, 2.2f);
+		// The enemies' rays, 1 above their feet, meet this box first, from 3 away, and an enemy that
+		// touches the controller's box still has its ray start outside it. Their paws swing into the
+		// hurt box, only a little wider than the controller's box, so a paw at rest inside its
+		// enemy's box is never in it.
+		Build.Box("Body", "PlayerBody", new Vector3(0, 1, 0), new Vector3(2.2f, 2, 2.2f), true, body);
+		Build.Box("HurtBox", null, new Vector3(0, 1, 0), new Vector3(1.6f, 1.6f, 1.6f), true, body).AddComponent<DetectingAttack>();
 		Build.Object("Anus", new Vector3(0, 0.6f, -0.8f), body, "Anus");
 		Build.Camera("MainCamera", new Vector3(0, 4, -7), new Vector3(20, 0, 0)).transform.parent = body;
 
@@ -364,8 +374,10 @@ public static partial class Scenes
 		animals.mf_animalHealth = cat ? 1 : 2;
 		animals.mg_HealthBar = Build.Object("HealthBar", new Vector3(0, 2, 0), enemy.transform);
 		animals.mg_HealthBar.AddComponent<Renderer>();
-		// Low, below the rays.
-		Build.Box("Paw", "EnemyPaw", new Vector3(0, 0.3f, 1.7f), new Vector3(1, 0.6f, 1), true, enemy.transform);
+		// Low, below the rays; it rests inside the enemy's box and swings 2.2 ahead, each half second.
+		PawSwing paw = Build.Box("Paw", "EnemyPaw", new Vector3(0, 0.3f, 0), new Vector3(0.8f, 0.6f, 0.8f), true, enemy.transform).AddComponent<PawSwing>();
+		paw.reach = new Vector3(0, 0.3f, 2.2f);
+		paw.loop = true;
 		Build.Object("Skin", Vector3.zero, enemy.transform).AddComponent<SkinnedMeshRenderer>();
 
 		EnemyAI ai = enemy.AddComponent<EnemyAI>();

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -55,6 +56,10 @@ public class GameTests
 		Assert.Equal("10", Play.Get<GUIText>("HealthText").text);
 		Assert.Equal(200, Play.Get<GUITexture>("HealthBar2").pixelInset.width);
 		Assert.InRange(Play.Get<GUITexture>("HungerBar2").pixelInset.width, 190, 199.99f);
+
+		Place("Dog", new Vector3(0, 0, 37));
+		Play.Type("key UpArrow\nwait 2\nkeyup UpArrow");
+		Assert.Equal(38.8f, Play.Find("Dog").transform.position.z, 2);
 	}
 
 	[Fact]
@@ -126,14 +131,19 @@ public class GameTests
 			Play.Type("wait 0.1");
 			log += Play.Log();
 		}
-		Assert.True(Dog.mf_HealthAvaliable < 10);
 		Assert.True(Play.Get<GUITexture>("AttackEffect").color.a > 0);
+		Play.Type("wait 0.8");
+		Assert.InRange(Dog.mf_HealthAvaliable, 9.75f, 9.85f);
+		// Walked into, it stops the dog, and it bites on.
+		Play.Type("key UpArrow\nwait 1\nkeyup UpArrow\nwait 1");
+		EnemyAnimals enemy = Play.Get<EnemyAnimals>("EnemyDog1");
+		Assert.Equal(enemy.transform.position.z - 1.5f, Play.Find("Dog").transform.position.z, 2);
+		Assert.True(Dog.mf_HealthAvaliable < 9.65f);
 		for (int i = 0; i < 3; i++)
 		{
-			Play.Type("key UpArrow\nwait 0.6\nkeyup UpArrow\nkey DownArrow\nwait 1\nkeyup DownArrow");
+			Play.Type("send Dog InputButtonAnimation Attack\nwait 1.6");
 		}
 		Assert.Contains("DogDefeated", Play.Log());
-		EnemyAnimals enemy = Play.Get<EnemyAnimals>("EnemyDog1");
 		Assert.True(enemy.mb_defeat);
 		while (enemy.mb_defeat && Time.time < 30)
 		{
@@ -149,7 +159,10 @@ public class GameTests
 		FreeRoam();
 		Vector3 walker = Play.Find("Human2").transform.position;
 		Place("Dog", new Vector3(8, 0, -11));
-		Play.Type("key UpArrow\nwait 1\nkeyup UpArrow");
+		Play.Type("key UpArrow\nwait 1\nkeyup UpArrow\nwait 1");
+		Assert.Equal(-9.2f, Play.Find("Dog").transform.position.z, 2);
+		Assert.False(Play.Get<HumanBeingAI>("Human1").mb_attacked);
+		Play.Type("send Dog InputButtonAnimation Attack\nwait 0.3");
 		Assert.True(Play.Get<HumanBeingAI>("Human1").mb_attacked);
 		Assert.True(Play.Get<AudioSource>("MaleScream").isPlaying);
 		Assert.Equal("250/200", Play.Get<GUIText>("LevelUpScore").text);
@@ -163,17 +176,21 @@ public class GameTests
 	public void DeathReloadsFreeRoamAndFailsALevel()
 	{
 		FreeRoam();
-		Dog.mf_HealthAvaliable = 0.05f;
-		Play.Type("send Dog PlayerHealthDecrease\nwait 0.1");
-		Assert.Contains("Dead", Play.Log());
+		Place("Dog", new Vector3(18, 0, 8));
+		Dog.mf_HealthAvaliable = 0.25f;
+		Play.Type("wait 4");
+		string log = Play.Log();
+		Assert.Equal(3, Regex.Matches(log, "Player Getting hurt").Count);
+		Assert.Contains("Dead", log);
 		Assert.Equal(10, Dog.mf_HealthAvaliable);
 		Assert.False(StaticVariables.sv_playerDead);
 
 		Play.Load("City_Level1", "Challenges", "City", "Level1");
 		StaticVariables.sv_gamePlayed = true;
 		Play.Type("wait 5");
-		Dog.mf_HealthAvaliable = 0.05f;
-		Play.Type("send Dog PlayerHealthDecrease\nwait 2.6");
+		Place("Dog", new Vector3(18, 0, 8));
+		Dog.mf_HealthAvaliable = 0.25f;
+		Play.Type("wait 5.5");
 		Assert.Contains("LEVEL_FAIL", Play.Log());
 		Assert.Equal(new Vector3(0.5f, 0.6f, 0), Play.Find("LevelFailed").transform.position);
 	}

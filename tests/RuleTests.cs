@@ -189,16 +189,17 @@ public class RuleTests
 		Challenge("City", 3);
 		EnemyAnimals enemy = Play.Get<EnemyAnimals>("EnemyDog1");
 		Assert.Equal(2, enemy.mf_animalHealth);
-		// Face the dog, meet it half way and let it come; then step in and out of it.
-		Play.Type("key RightArrow\nwait 0.75\nkeyup RightArrow\nkey UpArrow\nwait 3\nkeyup UpArrow\nwait 5");
-		int hits = 0;
+		// Let it come; then each Attack is one paw hit.
+		Play.Find("Dog").transform.position = new Vector3(18, 0, 8);
+		Play.Type("wait 3");
+		int presses = 0;
 		for (int i = 0; i < 10 && !enemy.mb_defeat; i++)
 		{
-			Assert.True(hits < 3, "not defeated after " + hits + " hits");
-			Play.Type("key UpArrow\nwait 0.4\nkeyup UpArrow\nkey DownArrow\nwait 0.4\nkeyup DownArrow");
-			hits += Count(Play.Log(), "Player hurt me");
+			Play.Type("send Dog InputButtonAnimation Attack\nwait 1.6");
+			Assert.Equal(1, Count(Play.Log(), "Player hurt me"));
+			presses++;
 		}
-		Assert.Equal(3, hits);
+		Assert.Equal(3, presses);
 		Play.Type("wait 2");
 		Assert.Equal(1, Level.mi_curDogAtk);
 	}

@@ -1,6 +1,6 @@
 // Part of the engine stand-in for Unity 4: plain physics. A collider is a box along the world axes;
-// raycasts, trigger messages, CharacterController.Move landing on solid boxes, and rigidbodies that
-// move by their velocity. No physics engine behind it.
+// raycasts, trigger messages, CharacterController.Move landing on solid boxes and stopped at their
+// sides, and rigidbodies that move by their velocity. No physics engine behind it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -92,13 +92,16 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Moves by the motion; a solid box that it would sink into or pass through from above holds
-		/// it on top, which counts as collided below and is reported by OnControllerColliderHit.
+		/// it on top, which counts as collided below and is reported by OnControllerColliderHit. A
+		/// solid box that it would walk into stops it where it meets that box's side, which counts as
+		/// collided at the sides.
 		/// </summary>
 		public CollisionFlags Move(Vector3 motion)
 		{
 			Vector3 min, max;
 			GetBox(out min, out max);
 			float bottomBefore = min.y;
+			Vector3 before = transform.position, minBefore = min, maxBefore = max;
 			transform.position += motion;
 			m_Flags = CollisionFlags.None;
 			Collider landedOn = null;
@@ -117,6 +120,17 @@ namespace UnityEngine
 					m_Flags |= CollisionFlags.CollidedBelow;
 					landedOn = other;
 				}
+				else if (across && min.y < otherMax.y && max.y > otherMin.y)
+				{
+					// The share of the move made before the box met the side; none if it was in it.
+					float share = Mathf.Max(Entry(minBefore.x, maxBefore.x, otherMin.x, otherMax.x, motion.x), Entry(minBefore.z, maxBefore.z, otherMin.z, otherMax.z, motion.z));
+					if (share > float.NegativeInfinity)
+					{
+						share = Mathf.Max(share, 0);
+						transform.position = new Vector3(before.x + motion.x * share, transform.position.y, before.z + motion.z * share);
+						m_Flags |= CollisionFlags.Sides;
+					}
+				}
 			}
 			if (landedOn != null)
 			{
@@ -126,6 +140,23 @@ namespace UnityEngine
 				Engine.Broadcast(gameObject, "OnControllerColliderHit", hit, true);
 			}
 			return m_Flags;
+		}
+
+		/// <summary>
+		/// The share of a move along one axis after which the span min..max meets the other span;
+		/// minus infinity if the two already overlapped (touching counts as apart).
+		/// </summary>
+		static float Entry(float min, float max, float otherMin, float otherMax, float motion)
+		{
+			if (max <= otherMin + 0.001f)
+			{
+				return (otherMin - max) / motion;
+			}
+			if (min >= otherMax - 0.001f)
+			{
+				return (otherMax - min) / motion;
+			}
+			return float.NegativeInfinity;
 		}
 	}
 
