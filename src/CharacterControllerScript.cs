@@ -221,10 +221,12 @@ public class CharacterControllerScript : Animals
     //--------------------------------------------------
     void Update()
     {
+#if UNITY_EDITOR
 		if(Input.GetKeyDown(KeyCode.A))
 		{
 			GameLevelManager.s_gameLevelManager.levelFail();	
 		}
+#endif
 		
     	if(GamePlayManager.Instance.mGameState == eGAME_STATE.Play)
 	    {
@@ -642,9 +644,8 @@ public class CharacterControllerScript : Animals
 			
 			mb_IsEating = true;
 			ChangeAnimation(eCHARACTERSTATE.Eating);
-			// This stops every coroutine on this behaviour that is still waiting, including
-			// pending attack, jump, action and get-up resets, before the eating reset starts.
-			StopAllCoroutines(); 
+			// Only a pending eating reset is stopped; the other actions' resets run on.
+			StopCoroutine("disableEating"); 
 			StartCoroutine(disableEating(1));
 		}
 	}
@@ -652,6 +653,7 @@ public class CharacterControllerScript : Animals
 	IEnumerator disableEating(float delayTime)
 	{
 		yield return new WaitForSeconds(delayTime);
+		mb_dontMove = false;
 		mb_IsEating = false;
 		ChangeAnimation(eCHARACTERSTATE.Idle);
 	}
@@ -840,12 +842,12 @@ public class CharacterControllerScript : Animals
 			
 			print("IS Drinking -- ");
 			ChangeAnimation(eCHARACTERSTATE.DrinkingWater);
-			// Drinking at full thirst sets the flag without starting the reset.
+			// Drinking at full thirst plays the clip without refilling.
 			if(mf_ThirstyAvaliable < mf_ThirstyMax)
 			{
 				ChangeThirstProperty(mf_ThirstyMax/4);//Actual Code for game only
-				StartCoroutine(disableWaterDrinking(1f));
 			}
+			StartCoroutine(disableWaterDrinking(1f));
 		}
 	}
 	//--------------------------------------------------
@@ -986,7 +988,7 @@ public class CharacterControllerScript : Animals
 		{
 			g_food = _col.gameObject;
 			
-			if(mf_ThirstyAvaliable < mf_ThirstyMax)
+			if(mf_HungryAvaliable < mf_HungryMax)
 			{
 				mg_EatingButton.guiTexture.enabled = true;
 				mg_eatingBar.guiTexture.enabled = true;
@@ -1263,10 +1265,10 @@ public class CharacterControllerScript : Animals
 				}
 			}
 			
-			if(_animationToDo == "Drink") 
+			if(_animationToDo == "Eat") 
 			{	
 				Eating();
-				print("Drink now");
+				print("Eat now");
 			}
 		}
 		

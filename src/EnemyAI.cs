@@ -381,8 +381,8 @@ public class EnemyAI : MonoBehaviour {
 	
 	void CheckCollision()
 	{
-		// Local x > 0 means the player is on the enemy's right. Both two-obstacle branches do
-		// nothing when x is exactly 0.
+		// Local x > 0 means the player is on the enemy's right. Either way the enemy turns to the
+		// free side; both two-obstacle branches do nothing when x is exactly 0.
 		if(_frontObs && _rightObs)  // obstracle on front & right
 		{
 			_playerSide = transform.InverseTransformPoint(_player.transform.position);
@@ -393,7 +393,7 @@ public class EnemyAI : MonoBehaviour {
 			}
 			else if(_playerSide.x < 0)
 			{
-				RightMove
+				LeftMove
 				();
 			}
 		}
@@ -404,7 +404,7 @@ public class EnemyAI : MonoBehaviour {
 			
 			if(_playerSide.x > 0)
 			{
-				LeftMove();
+				RightMove();
 			}
 			else if(_playerSide.x < 0)
 			{
@@ -483,7 +483,10 @@ public class EnemyAI : MonoBehaviour {
 	{
 		ms_enemyAnim.ChangeAnimation(EnemyAnimals.eCHARACTERSTATE.Walking);
 		
-		StartCoroutine(ChangeWalkDirection(1));
+		// A chain left from an earlier wake-up is stopped, so only one turns the enemy.
+		StopCoroutine(coroutine);
+		coroutine = ChangeWalkDirection(1);
+		StartCoroutine(coroutine);
 	}
 	
 	/// <summary>
@@ -505,7 +508,8 @@ public class EnemyAI : MonoBehaviour {
 		
 		if(!StaticVariables.sv_playerDead && _walkFree)
 		{
-			StartCoroutine(ChangeWalkDirection(1));
+			coroutine = ChangeWalkDirection(1);
+			StartCoroutine(coroutine);
 		}
 		else
 		{

@@ -128,14 +128,14 @@ public class EnemyAnimals : Animals {
 	
 	void HealthDecrease()
 	{
-		// Each hit removes one point, and the hit at 0 sets mb_defeat. Defeat therefore takes
-		// health + 1 hits: health 3 needs 4.
+		// Each hit removes one point, and the hit that empties the health sets mb_defeat: health 3
+		// needs 3.
 		if(mf_HealthAvaliable > 0)
 		{
 			print ("HealthDecrease()");
 			mf_HealthAvaliable--;
 		}
-		else
+		if(mf_HealthAvaliable <= 0)
 		{
 			mg_HealthBar.SetActive(false);
 			mb_defeat = true;

@@ -7,6 +7,8 @@ public class ShitPissDetection : MonoBehaviour {
 	
 	//Single object will recieve the Message
 	public GameObject _messPoint;
+	GameObject _shitPoint;
+	GameObject _pissPoint;
 	
 	public bool mb_shitTrig;
 	public bool mb_pissTrig;
@@ -53,13 +55,15 @@ public class ShitPissDetection : MonoBehaviour {
 		
 		if(_messUp.gameObject.tag == "ShittingTrig") 
 		{			   
-			// _messPoint is whichever trigger was entered last, and both checks share it.
+			// _messPoint is whichever trigger was entered last; each check moves its own.
 			_messPoint = _messUp.gameObject;
+			_shitPoint = _messUp.gameObject;
 			mb_shitTrig = true;		
 		}
 		else if(_messUp.gameObject.tag == "PissingTrig")
 		{
 			_messPoint = _messUp.gameObject;
+			_pissPoint = _messUp.gameObject;
 			mb_pissTrig = true;
 		}
 	}	
@@ -100,9 +104,9 @@ public class ShitPissDetection : MonoBehaviour {
 	{
 		if(mb_shitTrig)
 		{
-			// The int overload of Random.Range excludes its upper bound, so only children 0 to 3
-			// are used.
-			_messPoint.transform.position = mt_shitChild[Random.Range(0,4)].position;
+			// The int overload of Random.Range excludes its upper bound, so this picks one of the
+			// five children.
+			_shitPoint.transform.position = mt_shitChild[Random.Range(0,5)].position;
 			print("Just Shat");
 			
 			// FreeRoam reports to GamePlayManager, and every other mode reports to the level
@@ -125,7 +129,7 @@ public class ShitPissDetection : MonoBehaviour {
 	{
 		if(mb_pissTrig)
 		{
-			_messPoint.transform.position = mt_pissChild[Random.Range(0,4)].position;
+			_pissPoint.transform.position = mt_pissChild[Random.Range(0,5)].position;
 			print("Just Pissed");
 			
 			if(StaticVariables.sv_selectedGameMode == "FreeRoam")

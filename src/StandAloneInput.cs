@@ -5,7 +5,7 @@ public class StandaloneInput : VirtualInput
 {
     public override float GetAxis(string name, bool raw)
     {
-        return alwaysUseVirtual.Contains(name) ? virtualAxes[name].GetValue : Input.GetAxis(name);
+        return alwaysUseVirtual.Contains(name) ? virtualAxes[name].GetValue : (raw ? Input.GetAxisRaw(name) : Input.GetAxis(name));
     }
 
 

@@ -88,16 +88,24 @@ public class GameTests
 		Place("Dog", new Vector3(6, 0, 0));
 		Play.Type("wait 0.1");
 		Assert.True(Play.Get<GUITexture>("Btn_Eating").enabled);
-		Play.Type("touch Btn_Eating 1.5");
+		// The hold ends in eating while an attack plays; the attack still ends.
+		Play.Type("send Dog InputButtonAnimation Attack\ntouch Btn_Eating 1.5");
 		Assert.Contains("Enable Eating", Play.Log());
 		Assert.InRange(Dog.mf_HungryAvaliable, 7.4f, 7.5f);
+		Play.Type("wait 0.6");
+		Assert.Contains("Disable Attack", Play.Log());
+		Play.Type("send Dog InputButtonAnimation Eat\nwait 1.2\nkey UpArrow\nwait 0.5\nkeyup UpArrow");
+		Assert.InRange(Dog.mf_HungryAvaliable, 9.9f, 10);
+		Assert.True(Play.Find("Dog").transform.position.z > 0.1f);
 
 		Place("Dog", new Vector3(0, 0, 6));
 		Play.Type("wait 1.2");
 		Assert.True(Play.Get<GUITexture>("Btn_Drink").enabled);
+		Dog.mf_HungryAvaliable = 5;
 		Play.Type("send Dog InputButtonAnimation Drink\nwait 0.2");
 		Assert.Equal("Drink", Dog.m_Animation.lastPlayed);
 		Assert.InRange(Dog.mf_ThirstyAvaliable, 9.99f, 10);
+		Assert.InRange(Dog.mf_HungryAvaliable, 4.9f, 5);
 	}
 
 	[Fact]
@@ -231,9 +239,11 @@ public class GameTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Matches("0:5[0-9]", Play.Get<GUIText>("Timer").text);
 
-		Play.Type("key LeftArrow\nwait 1.5\nkeyup LeftArrow\nkey UpArrow\nwait 2\nkeyup UpArrow");
+		// A turns the dog as the left arrow does; it fails nothing.
+		Play.Type("key A\nwait 1.5\nkeyup A\nkey UpArrow\nwait 2\nkeyup UpArrow");
 		Play.Type("send Dog InputButtonAnimation Piss\nwait 3.5");
 		string log = Play.Log();
+		Assert.DoesNotContain("LEVEL_FAIL", log);
 		Assert.Contains("three star", log);
 		Assert.Contains("Advertisement.Show", log);
 		Assert.Equal(new Vector3(0.5f, 0.6f, 0), Play.Find("Stars3").transform.position);

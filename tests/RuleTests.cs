@@ -184,7 +184,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void AnEnemyFallsToItsHealthPlusOnePawHitsAndIsReportedOnce()
+	public void AnEnemyFallsToAsManyPawHitsAsItsHealthAndIsReportedOnce()
 	{
 		Challenge("City", 3);
 		EnemyAnimals enemy = Play.Get<EnemyAnimals>("EnemyDog1");
@@ -199,9 +199,37 @@ public class RuleTests
 			Assert.Equal(1, Count(Play.Log(), "Player hurt me"));
 			presses++;
 		}
-		Assert.Equal(3, presses);
+		Assert.Equal(2, presses);
 		Play.Type("wait 2");
 		Assert.Equal(1, Level.mi_curDogAtk);
+	}
+
+	[Theory]
+	[InlineData(-1)]
+	[InlineData(1)]
+	public void AnEnemyBlockedAheadAndOnOneSideTurnsToTheFreeSide(int side)
+	{
+		FreeRoam();
+		// In a corner of the fence, facing it, the player on the open side.
+		GameObject cat = Play.Find("Cat1");
+		cat.transform.position = new Vector3(38.5f * side, 0, 38.5f);
+		cat.transform.rotation = Quaternion.identity;
+		Play.Find("Dog").transform.position = new Vector3(30 * side, 0, 36);
+		Play.Type("wait 0.05");
+		float yaw = cat.transform.eulerAngles.y;
+		Assert.True(side > 0 ? yaw > 270 : yaw > 0 && yaw < 90, "yaw " + yaw);
+	}
+
+	[Fact]
+	public void InALevelTheFoodButtonFollowsHungerAndDrinkingAtFullThirstEnds()
+	{
+		Challenge("City", 1);
+		Dog.mf_HungryAvaliable = 5;
+		Play.Find("Dog").transform.position = Play.Find("Food").transform.position;
+		Play.Type("wait 0.1");
+		Assert.True(Play.Get<GUITexture>("Btn_Eating").enabled);
+		Play.Type("send Dog InputButtonAnimation Drink\nwait 1.2\nkey UpArrow\nwait 0.5\nkeyup UpArrow");
+		Assert.True(Play.Find("Dog").transform.position.z > 0.1f);
 	}
 
 	[Theory]

@@ -222,6 +222,14 @@ namespace UnityEngine
 			throw new System.ArgumentException("Input Axis " + axisName + " is not setup.");
 		}
 
+		/// <summary>
+		/// The axes are not smoothed here, so the raw value is the same.
+		/// </summary>
+		public static float GetAxisRaw(string axisName)
+		{
+			return GetAxis(axisName);
+		}
+
 		static float KeyAxis(KeyCode arrow, KeyCode letter)
 		{
 			return s_KeysHeld.Contains(arrow) || s_KeysHeld.Contains(letter) ? 1f : 0f;
