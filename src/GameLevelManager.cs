@@ -114,8 +114,8 @@ public class GameLevelManager : MonoBehaviour {
 			}
 		} else {
 			float _minutes = Mathf.Floor(mi_timer / 60.0f);
-			// For example 125.4 seconds shows as "2:05".
-			float _seconds = mi_timer % 60.0f;
+			// For example 125.4 seconds shows as "2:05", and 59.7 as "0:59".
+			float _seconds = Mathf.Floor(mi_timer % 60.0f);
 			mtext_timer.text = string.Format( "{0:0}:{1:00}", _minutes,_seconds);
 		}
 		}
@@ -148,9 +148,9 @@ public class GameLevelManager : MonoBehaviour {
 	}
 
 	public void CheckMissionStatus () {
-		if(mi_pissLoc <= mi_curPiss && mi_shitLoc <= mi_curShit && mi_dogAtk <= mi_curDogAtk && mi_humanAtk <= mi_curHumanAtk && mi_catAtk <= mi_curCatAtk){
-			// Every action after all targets are met schedules another completion, so the win
-			// sequence can run more than once.
+		if(mi_pissLoc <= mi_curPiss && mi_shitLoc <= mi_curShit && mi_dogAtk <= mi_curDogAtk && mi_humanAtk <= mi_curHumanAtk && mi_catAtk <= mi_curCatAtk
+		   && !StaticVariables.sv_levelComplete && !IsInvoking ("LevelComplete")){
+			// The completion is scheduled once; actions after that change nothing.
 			Invoke ("LevelComplete", 2f);
 		}
 
@@ -232,9 +232,9 @@ public class GameLevelManager : MonoBehaviour {
 		print ("ResumeCalled");
 
 			mgo_task.SetActive(false);
-			// Cancels every pending Invoke on this object, including a scheduled completion,
-			// failure or advert.
-			CancelInvoke ();
+			// Cancels a pause that has not stopped time yet; a scheduled completion, failure or
+			// advert still comes.
+			CancelInvoke ("TimeScaleStop");
 
 		TimeScaleStart();
 		s_pauseUI.MoveOutGUI();	
@@ -243,8 +243,8 @@ public class GameLevelManager : MonoBehaviour {
 	
 	public void TimeScaleStop () {
 		print ("taskShow");
-		// Also cancels every other pending Invoke on this object.
-		CancelInvoke ();
+		// Cancels a second pause still pending, and nothing else.
+		CancelInvoke ("TimeScaleStop");
 		mgo_task.SetActive(true);
 		Time.timeScale = 0f;
 	}

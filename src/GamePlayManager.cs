@@ -125,8 +125,7 @@ public class GamePlayManager : MonoBehaviour {
 			break;
 		}
 
-		// Experience is saved before the level-up check, so a level-up in this call leaves the
-		// stored value from before the excess was carried over.
+		// Experience is saved here, and again after a level-up has carried the excess over.
 		mi_LevelUpValue += i_incVal;
 		PlayerPrefs.SetInt(GameDataSave.pref_sCurrentLevelValue, mi_LevelUpValue);
 		// A level-up needs strictly more than the target; the excess carries over and the target
@@ -142,6 +141,7 @@ public class GamePlayManager : MonoBehaviour {
 			CharacterControllerScript.Instance.mi_CharacterLevel++;
 			CharacterControllerScript.Instance.SetAnimalPropertiesOnStart();
 			mi_LevelTargetValue *= 2;
+			PlayerPrefs.SetInt (GameDataSave.pref_sCurrentLevelValue, mi_LevelUpValue);
 			PlayerPrefs.SetInt (GameDataSave.pref_sCurrentLevelUpTargetValue, mi_LevelTargetValue);
 			PlayerPrefs.SetInt (GameDataSave.pref_sCurrentDogLevel, CharacterControllerScript.Instance.mi_CharacterLevel);
 			mtext_levelDisp.text = PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel).ToString();

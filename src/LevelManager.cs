@@ -45,11 +45,14 @@ public class LevelManager : MonoBehaviour {
 	void ExperienceGain(){
 		// Treats 1000 experience as a full bar: _expGain 250 gives 25 percent.
 		_expPercentage = _expGain/1000 * 100;
-		// With a 400 px bar at 25 percent, _progValue is 100 px to add.
-		_progValue = _levelBarFull/100 * _expPercentage;
+		// With a 400 px bar at 25 percent, _progValue is 100 px to add, on top of what an earlier
+		// gain has not filled yet.
+		_progValue = _progValue - _expAdder + _levelBarFull/100 * _expPercentage;
 		mb_gainedExp = false;
 		_expAdder = 0;
-		// Each step adds 0.1 px every 0.01 s or more, so 100 px takes at least 10 s.
+		// Each step adds 0.1 px every 0.01 s or more, so 100 px takes at least 10 s. An earlier
+		// fill still running is stopped, and this one carries on from where it was.
+		StopAllCoroutines();
 		StartCoroutine(LevelBar(0.01f));
 	}
 	

@@ -826,10 +826,11 @@ public class LevelSelection : MonoBehaviour
 			ms_DogSelectionUI.MoveInGUI();
 		}
 		// The previous arrow is hidden at dog 1 and shown again at dog 2. The next arrow is shown
-		// at dog 4 and hidden at dog 5. At dog 3 both arrows keep their earlier state.
+		// at dogs 1 and 4 and hidden at dog 5. At dog 3 both arrows keep their earlier state.
 		if(mi_dogNumber == 1)
 		{
 			mgui_dogPrev.enabled = false;
+			mgui_dogNext.enabled = true;
 			DogModelNext();
 			ms_dog1UI.MoveInGUI();
 			ms_dog2UI.MoveOutGUI();

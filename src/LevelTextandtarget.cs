@@ -37,7 +37,7 @@ public class LevelTextandtarget : MonoBehaviour
 		}else
 		{
 			// With no level manager the counts keep their default of zero, and the text is built
-			// in Start instead.
+			// and shown again in Start.
 			mb_gameStart = true;
 		}
 		After();
@@ -45,7 +45,7 @@ public class LevelTextandtarget : MonoBehaviour
 	
 		void After()
 		{
-				string[] splitted = new string[5];
+				string[] splitted = new string[] { _levelDescriptionText };
 				if (_levelDescriptionText.Contains("-"))
 				{
                 // Each "-" separated piece becomes its own line. For example, "A - B" shows as "A
@@ -66,6 +66,7 @@ public class LevelTextandtarget : MonoBehaviour
 		if(mb_gameStart)
 		{
 			TaskToAchieve();
+			After();
 		}
 		
 

@@ -55,9 +55,9 @@ public class Objective : MonoBehaviour {
 	
 	public void CloseTask()
 	{    print("TaskResume");
-	// iTween.Stop() with no argument stops every tween in the scene, not only this object's.
+	// Only this object's fade is stopped; other tweens in the scene run on.
 	if(iTween.Count(gameObject) > 0)
-		{iTween.Stop();}
+		{iTween.Stop(gameObject);}
 		GameLevelManager.s_gameLevelManager.Resume();
 	}
 	

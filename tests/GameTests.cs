@@ -293,6 +293,15 @@ public class GameTests
 		Assert.True(Play.Get<GUITexture>("LevelBarFill").pixelInset.width < 2);
 		Play.Type("wait 20");
 		Assert.InRange(Play.Get<GUITexture>("LevelBarFill").pixelInset.width, 100, 100.2f);
+		// A second gain while the bar still fills adds to what is left.
+		LevelManager bar = Play.Get<LevelManager>("LevelBar");
+		bar.mb_gainedExp = true;
+		Play.Type("wait 5");
+		bar.mb_gainedExp = true;
+		Play.Type("wait 10");
+		Assert.InRange(Play.Get<GUITexture>("LevelBarFill").pixelInset.width, 185, 195);
+		Play.Type("wait 20");
+		Assert.InRange(Play.Get<GUITexture>("LevelBarFill").pixelInset.width, 299.8f, 300.2f);
 	}
 
 	[Fact]

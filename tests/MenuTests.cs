@@ -138,9 +138,20 @@ public class MenuTests
 		Assert.Equal("anim_Idle", Play.Get<Animation>("Dog2").lastPlayed);
 		Play.Type("tap Dog2");
 		Assert.Equal("SelectionScene", Application.loadedLevelName);
-		Play.Type("tap DogPrevBtn\nwait 2\nsend MainCamera GoBackToLevelSelection\nwait 2.5");
+		Play.Type("tap DogPrevBtn\nwait 2");
+		Assert.Equal(1, selection.mi_dogNumber);
+		for (int dog = 2; dog <= 5; dog++)
+		{
+			Play.Type("tap DogNextBtn\nwait 2");
+		}
+		Assert.Equal(5, selection.mi_dogNumber);
+		Assert.False(Play.Get<GUITexture>("DogNextBtn").enabled);
+		Play.Type("send MainCamera GoBackToLevelSelection\nwait 2.5");
 		Assert.True(Play.Find("LevelScroll").activeSelf);
-		Play.Type("tap VillageBtn\nwait 2\ntap Level1Btn\nwait 4\ntap Dog1");
+		// Back at dog 1, the next arrow works again.
+		Play.Type("tap VillageBtn\nwait 2\ntap Level1Btn\nwait 4");
+		Assert.True(Play.Get<GUITexture>("DogNextBtn").enabled);
+		Play.Type("tap Dog1");
 		Assert.Equal("Dog1", StaticVariables.sv_selectedDog);
 		Assert.Equal("Village_Level1", StaticVariables.sv_LoadScene);
 		Assert.Equal("LoadScene", Application.loadedLevelName);

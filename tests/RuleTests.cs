@@ -125,6 +125,7 @@ public class RuleTests
 		Assert.Equal(dogLevel.ToString(), Play.Get<GUIText>("LevelText").text);
 		Assert.Equal(dogLevel, PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel));
 		Assert.Equal(target, PlayerPrefs.GetInt(GameDataSave.pref_sCurrentLevelUpTargetValue));
+		Assert.Equal(now, PlayerPrefs.GetInt(GameDataSave.pref_sCurrentLevelValue));
 	}
 
 	[Fact]
@@ -135,10 +136,15 @@ public class RuleTests
 		Play.Type("wait 3");
 		Assert.DoesNotContain("LEVEL_COMPLETE", Play.Log());
 		Assert.False(StaticVariables.sv_levelComplete);
+		// More actions, and a pause before it comes: the win still comes, once.
 		Level.InGameManager("Shat");
-		Play.Type("wait 3");
-		Assert.Contains("LEVEL_COMPLETE", Play.Log());
+		Level.InGameManager("Shat");
+		Play.Type("send GameLevelManager Pause\nwait 2\nsend GameLevelManager Resume\nwait 3");
+		Assert.Equal(1, Count(Play.Log(), "LEVEL_COMPLETE"));
 		Assert.True(StaticVariables.sv_levelComplete);
+		Level.InGameManager("Pissed");
+		Play.Type("wait 3");
+		Assert.DoesNotContain("LEVEL_COMPLETE", Play.Log());
 		Assert.Equal(3, PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked));
 	}
 
@@ -230,6 +236,15 @@ public class RuleTests
 		Assert.True(Play.Get<GUITexture>("Btn_Eating").enabled);
 		Play.Type("send Dog InputButtonAnimation Drink\nwait 1.2\nkey UpArrow\nwait 0.5\nkeyup UpArrow");
 		Assert.True(Play.Find("Dog").transform.position.z > 0.1f);
+	}
+
+	[Fact]
+	public void AnObjectiveWithoutADashShowsAsOneLine()
+	{
+		Challenge("City", 1);
+		Play.Get<LevelTextandtarget>("Task")._levelDescriptionText = "Piss at 1 spot";
+		Play.Type("send GameLevelManager Pause\nwait 2");
+		Assert.Equal("Piss at 1 spot\n", Play.Get<GUIText>("TaskText").text);
 	}
 
 	[Theory]

@@ -78,9 +78,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: the Starts that are due, the invokes that are due (so one made in Start with
-		/// no delay runs before the first Update), the Updates, the coroutines, physics and
-		/// triggers, the destroys, then a scene load that was asked for.
+		/// One frame: the Starts that are due, the Updates, the invokes that are due (so one made in
+		/// Start with no delay runs after the first Update), the coroutines, physics and triggers,
+		/// the destroys, then a scene load that was asked for.
 		/// </summary>
 		public static void Frame()
 		{
@@ -94,7 +94,6 @@ namespace UnityEngine
 					Message(c, "Start");
 				}
 			}
-			RunInvokes();
 			foreach (Component c in s_Components.ToArray())
 			{
 				if (c.m_Live && c.m_Started && !c.m_Destroyed)
@@ -102,6 +101,7 @@ namespace UnityEngine
 					Message(c, "Update");
 				}
 			}
+			RunInvokes();
 			RunCoroutines();
 			Physics.Step();
 			foreach (Object o in s_DestroyQueue.ToArray())

@@ -447,6 +447,11 @@ namespace UnityEngine
 			Engine.s_Invokes.RemoveAll(i => i.m_Owner == this && i.m_MethodName == methodName);
 		}
 
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.s_Invokes.Exists(i => i.m_Owner == this && i.m_MethodName == methodName);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);

@@ -102,6 +102,17 @@ public class iTween : MonoBehaviour
 		}
 	}
 
+	public static void Stop(GameObject target)
+	{
+		foreach (iTween tween in target.GetComponents<iTween>())
+		{
+			if (!tween.finished)
+			{
+				tween.End();
+			}
+		}
+	}
+
 	public static void StopByName(string name)
 	{
 		foreach (iTween tween in FindObjectsOfType<iTween>())
