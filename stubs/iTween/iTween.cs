@@ -93,18 +93,17 @@ public class iTween : MonoBehaviour
 
 	public static void Stop()
 	{
-		foreach (iTween tween in FindObjectsOfType<iTween>())
-		{
-			if (!tween.finished)
-			{
-				tween.End();
-			}
-		}
+		EndAll(FindObjectsOfType<iTween>());
 	}
 
 	public static void Stop(GameObject target)
 	{
-		foreach (iTween tween in target.GetComponents<iTween>())
+		EndAll(target.GetComponents<iTween>());
+	}
+
+	static void EndAll(iTween[] tweens)
+	{
+		foreach (iTween tween in tweens)
 		{
 			if (!tween.finished)
 			{
