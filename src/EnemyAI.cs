@@ -362,7 +362,7 @@ public class EnemyAI : MonoBehaviour {
 			{
 				// Cleared so the next defeat is reported again.
 				mb_gainExp = false;
-				transform.position = new Vector3(_spawnPosition.x, _spawnPosition.y, _spawnPosition.z);
+				transform.position = _spawnPosition;
 				_defeatMe = false;
 				
 				mb_shaderChanged = false;

@@ -108,7 +108,7 @@ public class GUIProgressBar : MonoBehaviour {
 			
 		// The rect is rebuilt only during Play, only when the value changed, and only once
 		// SetBasicRect has taken the full width.
-		if(mb_SetRectInStart && (eGAME_STATE)GamePlayManager.Instance.mGameState == eGAME_STATE.Play && f_PercentageVisible !=mf_Percentage){
+		if(mb_SetRectInStart && GamePlayManager.Instance.mGameState == eGAME_STATE.Play && f_PercentageVisible !=mf_Percentage){
 			f_PercentageVisible= mf_Percentage;
 			SetPercentage(f_PercentageVisible);
 			
