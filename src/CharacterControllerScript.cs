@@ -412,16 +412,9 @@ public class CharacterControllerScript : Animals
 	//--------------------------------------------------
 	bool CheckForEnablingIdleAniamtion()
 	{
-		bool x_result = true;
-		
 		// While any of these actions play, Move and the movement animation changes are skipped, so
 		// the action clip is not overwritten.
-		if(mb_IsEating || mb_IsDrinking || mb_IsHowling || mb_IsPissing || mb_IsShit || mb_IsSmell || mb_IsBark)
-		{
-			x_result = false;
-		}
-		
-		return x_result;
+		return !(mb_IsEating || mb_IsDrinking || mb_IsHowling || mb_IsPissing || mb_IsShit || mb_IsSmell || mb_IsBark);
 	}
 	//--------------------------------------------------
 	private void SetColorForTesting()
@@ -510,10 +503,10 @@ public class CharacterControllerScript : Animals
 		{
 			if(v_TargetDirection != Vector3.zero)
 			{
-				// RotateTowards takes its step in radians, and 57.2957… is the number of degrees
+				// RotateTowards takes its step in radians, and Rad2Deg is the number of degrees
 				// in a radian. At 60 fps with mf_RotationSpeed 1, the step per frame is about
 				// 0.95.
-				mv_MoveDirection = Vector3.RotateTowards(mv_MoveDirection, v_TargetDirection, Time.deltaTime * mf_RotationSpeed * 57.2957754358673f, 1000 );
+				mv_MoveDirection = Vector3.RotateTowards(mv_MoveDirection, v_TargetDirection, Time.deltaTime * mf_RotationSpeed * Mathf.Rad2Deg, 1000 );
 				mv_MoveDirection = mv_MoveDirection.normalized;
 			}
 			
