@@ -86,13 +86,11 @@ public class GameLevelManager : MonoBehaviour {
 			Debug.Log ("City_Theme");
 			// The level number is whatever follows the first 10 characters of the scene name;
 			// int.Parse throws if that tail is not all digits.
-			string _substring1 = _levelName.Substring (10);
-			StaticVariables.sv_currentLevel = int.Parse(_substring1);
+			StaticVariables.sv_currentLevel = int.Parse(_levelName.Substring (10));
 		} else if(StaticVariables.sv_selectedTheme == "Village"){
 			Debug.Log ("Village_Theme");
 			// Same as above, but the number starts after the first 13 characters.
-			string _substring1 = _levelName.Substring (13);
-			StaticVariables.sv_currentLevel = int.Parse(_substring1);
+			StaticVariables.sv_currentLevel = int.Parse(_levelName.Substring (13));
 		}
 
 		StaticVariables.sv_nextLevel = StaticVariables.sv_currentLevel + 1;

@@ -54,9 +54,8 @@ public class HumanBeingAI : MonoBehaviour {
 		mv_SpawnPosi = this.transform.position;
 		mb_walk = ms_charAnim.walk;
 		if (mb_walk) {
-			Vector3 mv = mt_endPoint.position;
 			// The full route length, later used to tell when the walk back has reached the start.
-			_startDist = Vector3.Distance (mv_startPoint, mv);
+			_startDist = Vector3.Distance (mv_startPoint, mt_endPoint.position);
 		}
 	}
 	

@@ -9,8 +9,7 @@ public class MobileInput : VirtualInput
 
     public override bool GetButton(string name, CrossPlatformInput.ButtonAction action)
     {
-        var Foo = virtualButtons.ContainsKey(name);
-		if (Foo) {
+		if (virtualButtons.ContainsKey(name)) {
 				switch (action){
 				case CrossPlatformInput.ButtonAction.GetButton:	return virtualButtons[name].GetButton;
 				case CrossPlatformInput.ButtonAction.GetButtonDown:	return virtualButtons[name].GetButtonDown;
